@@ -261,8 +261,8 @@ partial class frmBrowser
         this.gvRijeci.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         this.gvRijeci.ColumnHeadersVisible = false;
         this.gvRijeci.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-        this.Riječ,
         this.MbrRijec,
+        this.Riječ,
         this.Drvo_SubRoot});
         this.gvRijeci.Location = new System.Drawing.Point(6, 80);
         this.gvRijeci.Name = "gvRijeci";

@@ -74,6 +74,24 @@ namespace cls
     }
 
 
+    /// <summary>
+    /// cOleDbParameters
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class cOleDbParameters : KeyedCollection<string, OleDbParameter>
+    {
+        public cOleDbParameters()
+            : base()
+        {
+        }
+
+        protected override string GetKeyForItem(OleDbParameter item)
+        {
+            return item.ParameterName;
+        }
+    }
+
+
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class cSqlDatabase : IDisposable
     {
