@@ -10,7 +10,7 @@ public class LicenceTests
     [Fact]
     public void StartShowsTheRegistrationDialogWithTheSerialNumberAndCancelEndsTheProgram()
     {
-        Ui.Run(() =>
+        Ui.RunAlone(() =>
         {
             string Dir = Ui.NewAppPath();
             string Serial = null, Error = null;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -19,10 +20,42 @@ static class Ui
     public static readonly string BinDir = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
     public static readonly string RepoDir = Path.GetFullPath(Path.Combine(BinDir, "../../../../.."));
 
+    // One UI thread for every test: Mono's WindowsFormsSynchronizationContext posts to the thread
+    // that first made a control, so BackgroundWorker events would be lost on a thread of its own.
+    static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+    static Ui()
+    {
+        Thread UiThread = new Thread(() =>
+        {
+            foreach (Action a in Work.GetConsumingEnumerable())
+                a();
+        }) { IsBackground = true };
+        UiThread.SetApartmentState(ApartmentState.STA);
+        UiThread.Start();
+    }
+
     public static void Run(Action Body)
     {
+        Run(Body, Work.Add);
+    }
+
+    /// <summary>On a thread of its own, for a test whose program ends with Application.Exit.</summary>
+    public static void RunAlone(Action Body)
+    {
+        Run(Body, a =>
+        {
+            Thread Alone = new Thread(() => a());
+            Alone.SetApartmentState(ApartmentState.STA);
+            Alone.Start();
+        });
+    }
+
+    static void Run(Action Body, Action<Action> Start)
+    {
         Exception Error = null;
-        Thread UiThread = new Thread(() =>
+        ManualResetEventSlim Done = new ManualResetEventSlim();
+        Start(() =>
         {
             try { Body(); }
             catch (Exception ex) { Error = ex; }
@@ -30,11 +63,10 @@ static class Ui
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     f.Dispose();
+                Done.Set();
             }
         });
-        UiThread.SetApartmentState(ApartmentState.STA);
-        UiThread.Start();
-        if (!UiThread.Join(TimeSpan.FromMinutes(2)))
+        if (!Done.Wait(TimeSpan.FromMinutes(2)))
             throw new TimeoutException("The UI thread did not finish.");
         if (Error != null)
             ExceptionDispatchInfo.Capture(Error).Throw();

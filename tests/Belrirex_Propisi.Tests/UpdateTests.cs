@@ -47,6 +47,7 @@ public class UpdateTests
                 Assert.Equal(new[] { "Obavijest: Dostupno ažuriranje aplikacije", "", "Ažuriraj" }, Status(f).Cast<ToolStripItem>().Select(i => i.Text));
 
                 string Offered = null;
+                int Progress = 0;
                 Ui.Answer("frmUpdate", d =>
                 {
                     frmUpdate u = (frmUpdate)d;
@@ -54,11 +55,14 @@ public class UpdateTests
                     Ui.Answer("MessageBoxForm", DialogResult.OK);
                     u.btnPreuzmi.PerformClick();
                     Ui.WaitFor(() => u.lblStatus.Text != "");
+                    Ui.WaitFor(() => u.pbDownload.Value == 100, 5);
+                    Progress = u.pbDownload.Value;
                     u.Close();
                 });
                 ((ToolStripButton)Status(f)[2]).PerformClick();
 
                 Assert.Equal("Nova verzija: Prosinac 2026", Offered);
+                Assert.Equal(100, Progress);
                 Assert.Equal("<html>Zakon o radu</html>", File.ReadAllText(Path.Combine(User, "Data", "zor.htm")));
                 using (cDrvo oDrvo = new cDrvo())
                     Assert.Equal(5, oDrvo.Select().Rows.Count);
