@@ -51,16 +51,20 @@ public class SettingsMailTests
         Ui.Run(() =>
         {
             string Dir = Ui.NewAppPath();
-            frmSettings f = new frmSettings();
-            f.Show();
-            Assert.False(f.cbShowUpdate.Checked);
-
-            f.txtProxyAddress.Text = "proxy.local";
-            f.txtProxyPort.Text = "3128";
-            f.txtProxyUser.Text = "ivo";
-            f.txtProxyPassword.Text = "tajna";
-            f.cbShowUpdate.Checked = true;
-            f.btnSave.PerformClick();
+            bool Checked = true;
+            Ui.Answer("frmSettings", d =>
+            {
+                frmSettings f = (frmSettings)d;
+                Checked = f.cbShowUpdate.Checked;
+                f.txtProxyAddress.Text = "proxy.local";
+                f.txtProxyPort.Text = "3128";
+                f.txtProxyUser.Text = "ivo";
+                f.txtProxyPassword.Text = "tajna";
+                f.cbShowUpdate.Checked = true;
+                f.btnSave.PerformClick();
+            });
+            Ui.Field<Button>(Ui.Browser(false), "btnPostavke").PerformClick();
+            Assert.False(Checked);
 
             cSettings.Init(Path.Combine(Dir, "Settings.xml"));
             Assert.Equal(new[] { "proxy.local", "3128", "ivo", "tajna", "1" },

@@ -31,13 +31,19 @@ public class UpdateTests
                 string Admin = Ui.NewAppPath();
                 Ui.Seed();
                 File.WriteAllText(Path.Combine(Admin, "Data", "zor.htm"), "<html>Zakon o radu</html>");
-                frmUpdateMake m = new frmUpdateMake();
-                m.Show();
-                Assert.Equal("1", m.txtVerzija.Text);
-                m.txtVerzija.Text = "2";
-                m.txtNaziv.Text = "Prosinac 2026";
-                m.txtFolder.Text = Packages;
-                m.btnNapravi.PerformClick();
+                string Proposed = null;
+                Ui.Answer("frmUpdateMake", d =>
+                {
+                    frmUpdateMake m = (frmUpdateMake)d;
+                    Proposed = m.txtVerzija.Text;
+                    m.txtVerzija.Text = "2";
+                    m.txtNaziv.Text = "Prosinac 2026";
+                    m.txtFolder.Text = Packages;
+                    m.btnNapravi.PerformClick();
+                    m.Close();
+                });
+                Ui.Field<Button>(Ui.Browser(true), "btnUpdateNew").PerformClick();
+                Assert.Equal("1", Proposed);
 
                 // A user's program at version 0 with an empty database.
                 string User = Ui.NewAppPath();
