@@ -53,8 +53,9 @@ public partial class frmUpdate : Form
     {
         btnPreuzmi.Enabled = false;
 
-        Directory.CreateDirectory(Path.Combine(cVar.AppPath, "Update"));
-        DownloadFilename = Path.Combine(Path.Combine(cVar.AppPath, "Update"), "Propisi.zip");
+        string Folder = Path.Combine(cVar.AppPath, "Update");
+        Directory.CreateDirectory(Folder);
+        DownloadFilename = Path.Combine(Folder, "Propisi.zip");
 
         oDownload = new cFileDownload();
         oDownload.ProgressChanged += new cFileDownload.ChangedEventHandler(oDownload_ProgressChanged);

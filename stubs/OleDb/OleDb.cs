@@ -245,8 +245,6 @@ namespace System.Data.OleDb
         }
 
         public int FieldCount { get { return _Reader.FieldCount; } }
-        public object this[int i] { get { return GetValue(i); } }
-        public object this[string name] { get { return GetValue(_Reader.GetOrdinal(name)); } }
 
         public bool Read()
         {

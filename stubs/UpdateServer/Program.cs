@@ -1,6 +1,6 @@
 // Stand-in for the content-update web service (Propisi.asmx, SOAP UpdateCheck) and its package downloads.
 // Start: mono stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe <packagesFolder> [port, default 8731]
-// Listens on http://127.0.0.1:<port>/. A POST carrying UpdateCheck answers
+// Listens on http://127.0.0.1:<port>/. A POST (UpdateCheck) answers
 // Encrypt64(number #|# folderName #|# versionName) for the newest version sub-folder (an integer name holding
 // Propisi.zip; the name comes from Naziv.txt), or a SOAP Fault when there is none.
 // GET /<folder>/<file> serves that file from the packages folder; anything else is 404.
@@ -46,9 +46,9 @@ public static class Program
             {
                 HandleSoap(context);
             }
-            else if (method == "GET" || method == "HEAD")
+            else if (method == "GET")
             {
-                HandleFile(context, method == "HEAD");
+                HandleFile(context);
             }
             else
             {
@@ -71,17 +71,8 @@ public static class Program
 
     private static void HandleSoap(HttpListenerContext context)
     {
-        string body;
-        using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-        {
-            body = reader.ReadToEnd();
-        }
-        string action = context.Request.Headers["SOAPAction"] ?? "";
-        if (action.IndexOf("UpdateCheck", StringComparison.Ordinal) < 0 && body.IndexOf("UpdateCheck", StringComparison.Ordinal) < 0)
-        {
-            SendFault(context, "soap:Client", "Unknown operation.");
-            return;
-        }
+        // The request's only parameter, the activation code, is not checked here.
+        context.Request.InputStream.CopyTo(Stream.Null);
         string folder;
         int number;
         if (!FindNewest(out number, out folder))
@@ -113,7 +104,7 @@ public static class Program
         {
             string name = Path.GetFileName(dir);
             int n;
-            if (name.Length == 0 || !IsDigits(name) || !int.TryParse(name, out n))
+            if (!int.TryParse(name, out n))
             {
                 continue;
             }
@@ -124,18 +115,6 @@ public static class Program
             }
         }
         return folder != null;
-    }
-
-    private static bool IsDigits(string s)
-    {
-        foreach (char c in s)
-        {
-            if (c < '0' || c > '9')
-            {
-                return false;
-            }
-        }
-        return true;
     }
 
     private static string ReadName(string path)
@@ -149,21 +128,16 @@ public static class Program
         return (end >= 0 ? text.Substring(0, end) : text).Trim();
     }
 
-    private static void HandleFile(HttpListenerContext context, bool headOnly)
+    private static void HandleFile(HttpListenerContext context)
     {
         string[] parts = context.Request.Url.AbsolutePath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
         string path = null;
         if (parts.Length == 2)
         {
-            string folder = Uri.UnescapeDataString(parts[0]);
-            string file = Uri.UnescapeDataString(parts[1]);
-            if (IsPlainName(folder) && IsPlainName(file))
+            string full = Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(parts[0]), Uri.UnescapeDataString(parts[1])));
+            if (full.StartsWith(root + Path.DirectorySeparatorChar, StringComparison.Ordinal) && File.Exists(full))
             {
-                string full = Path.GetFullPath(Path.Combine(root, folder, file));
-                if (full.StartsWith(root + Path.DirectorySeparatorChar, StringComparison.Ordinal) && File.Exists(full))
-                {
-                    path = full;
-                }
+                path = full;
             }
         }
         if (path == null)
@@ -178,19 +152,10 @@ public static class Program
             response.StatusCode = 200;
             response.ContentType = "application/octet-stream";
             response.ContentLength64 = input.Length;
-            if (!headOnly)
-            {
-                input.CopyTo(response.OutputStream);
-            }
+            input.CopyTo(response.OutputStream);
             response.Close();
         }
         Console.Error.WriteLine(context.Request.HttpMethod + " " + context.Request.RawUrl + " 200");
-    }
-
-    private static bool IsPlainName(string name)
-    {
-        return name.Length > 0 && name != "." && name != ".."
-            && name.IndexOfAny(new[] { '/', '\\', '\0' }) < 0 && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
     }
 
     private static void SendFault(HttpListenerContext context, string code, string message)

@@ -9,7 +9,6 @@
 #include <stdint.h>
 #include <string.h>
 #include <sys/stat.h>
-#include <sys/statfs.h>
 #include <sys/statvfs.h>
 
 static void copy_out(char *buf, uint32_t size, const char *text)
@@ -40,25 +39,6 @@ static int is_drive_c(const char *path)
     return (path[2] == '\\' || path[2] == '/') && path[3] == '\0';
 }
 
-static const char *fs_name(void)
-{
-    struct statfs f;
-    if (statfs("/", &f) != 0)
-    {
-        return "unknown";
-    }
-    switch ((unsigned long)f.f_type)
-    {
-        case 0xEF53: return "ext4";
-        case 0x58465342: return "xfs";
-        case 0x9123683E: return "btrfs";
-        case 0x01021994: return "tmpfs";
-        case 0x794C7630: return "overlay";
-        case 0x2FC12FC1: return "zfs";
-        default: return "unknown";
-    }
-}
-
 int64_t GetVolumeInformation(const char *PathName, char *VolumeNameBuffer, uint32_t VolumeNameSize,
     uint32_t *VolumeSerialNumber, uint32_t *MaximumComponentLength, uint32_t *FileSystemFlags,
     char *FileSystemNameBuffer, uint32_t FileSystemNameSize)
@@ -73,8 +53,7 @@ int64_t GetVolumeInformation(const char *PathName, char *VolumeNameBuffer, uint3
         return 0;
     }
     uint64_t id = (uint64_t)v.f_fsid;
-    uint32_t serial = (uint32_t)(id ^ (id >> 32));
-    if (serial == 0)
+    if ((uint32_t)(id ^ (id >> 32)) == 0)
     {
         struct stat s;
         if (stat("/", &s) != 0)
@@ -82,8 +61,8 @@ int64_t GetVolumeInformation(const char *PathName, char *VolumeNameBuffer, uint3
             return 0;
         }
         id = (uint64_t)s.st_dev;
-        serial = (uint32_t)(id ^ (id >> 32));
     }
+    uint32_t serial = (uint32_t)(id ^ (id >> 32));
     if (VolumeSerialNumber != NULL)
     {
         *VolumeSerialNumber = serial;
@@ -97,6 +76,6 @@ int64_t GetVolumeInformation(const char *PathName, char *VolumeNameBuffer, uint3
         *FileSystemFlags = 0;
     }
     copy_out(VolumeNameBuffer, VolumeNameSize, "");
-    copy_out(FileSystemNameBuffer, FileSystemNameSize, fs_name());
+    copy_out(FileSystemNameBuffer, FileSystemNameSize, "");
     return 1;
 }

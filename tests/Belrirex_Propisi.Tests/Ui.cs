@@ -137,6 +137,12 @@ static class Ui
         return Dir;
     }
 
+    /// <summary>The database in the program folder, as Settings_Load names it (password aside).</summary>
+    static string ConnectionString
+    {
+        get { return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + cVar.AppPath + @"\Data\BelrirexLaw"; }
+    }
+
     /// <summary>
     /// frmBrowser shown as Load leaves it after a passed licence check: what Settings_Load sets then
     /// is set here (the connection string; for the administrator the menu and the new-version
@@ -147,7 +153,7 @@ static class Ui
         frmBrowser f = new frmBrowser();
         f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, typeof(frmBrowser).GetMethod("frmBrowser_Load", BindingFlags.Instance | BindingFlags.NonPublic));
 
-        cOleDbDatabase.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + cVar.AppPath + @"\Data\BelrirexLaw";
+        cOleDbDatabase.ConnectionString = ConnectionString;
         if (Admin)
         {
             Field<Button>(f, "btnUpdateNew").Visible = true;
@@ -165,7 +171,7 @@ static class Ui
     /// <summary>Propisi(3) > Zakoni > Zakon o radu [rad, ugovor], Zakon o PDV-u [porez], Pravilnik o PDV-u [porez].</summary>
     public static Ids Seed()
     {
-        cOleDbDatabase.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + cVar.AppPath + @"\Data\BelrirexLaw";
+        cOleDbDatabase.ConnectionString = ConnectionString;
         Ids I = new Ids();
         using (cDrvo oDrvo = new cDrvo())
         {
