@@ -58,7 +58,7 @@ public class cEncrypt : IDisposable
 
     public void Dispose()
     {
-        key = null;
+        // The key is shared by the static methods: an instance holds nothing of its own.
     }
     #endregion
 }

@@ -45,12 +45,14 @@ internal class cFileDownload
 
 	void oBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 	{
-		CompletedEvent(this, e);
+		if (CompletedEvent != null)
+			CompletedEvent(this, e);
 	}
 
 	void oBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
 	{
-		ChangedEvent(this, e);
+		if (ChangedEvent != null)
+			ChangedEvent(this, e);
 	}
 
 	private void oBW_DoWork(object sender, DoWorkEventArgs e)
@@ -72,9 +74,9 @@ internal class cFileDownload
 		using (WebClient wc = new WebClient()) {
 			cRequest.SetProxy(wc);
 			using (Stream stream = wc.OpenRead(new Uri(url))) {
-				using (Stream fstream = new FileStream(DownloadFilename, FileMode.Create, FileAccess.Write, FileShare.None)) {
+				using (Stream fstream = new FileStream(DownloadFullFilename, FileMode.Create, FileAccess.Write, FileShare.None)) {
 					var chunkSize=0;
-					var buffer = new byte[contentLength];
+					var buffer = new byte[8192];
 
 					while ((chunkSize = stream.Read(buffer, 0, buffer.Length)) > 0) {
 						fstream.Write(buffer, 0, chunkSize);
@@ -82,7 +84,7 @@ internal class cFileDownload
 						downloaded += chunkSize;
 
 						double i=downloaded;
-						double j = buffer.Length;
+						double j = contentLength;
 						var x=i/j;
 						var y=(int)(x*100);
 
@@ -92,7 +94,7 @@ internal class cFileDownload
 							fstream.Close();
 							e.Cancel = true;
 							try {
-								File.Delete(DownloadFilename);
+								File.Delete(DownloadFullFilename);
 							} catch (Exception ex) {
 								System.Windows.Forms.MessageBox.Show(ex.ToString());
 							}

@@ -203,7 +203,7 @@ public class cFun
     public static string Highlight(string Search, string InputText)
     {
         System.Text.RegularExpressions.Regex r =
-          new System.Text.RegularExpressions.Regex(Search.Replace(" ", "|").Trim(),
+          new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(Search.Trim()).Replace("\\ ", "|"),
           System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
         return r.Replace(InputText, new System.Text.RegularExpressions.MatchEvaluator(ReplaceKeyWords));
@@ -267,7 +267,7 @@ public class cFun
 
 
         string RetVal;
-        if (Withhttp)
+        if (Withhttp && !URL2.StartsWith("https://", StringComparison.CurrentCultureIgnoreCase))
             RetVal = "http://" + URL2;
         else
             RetVal = URL2;

@@ -414,8 +414,8 @@ public partial class frmBrowser : Form
             if (!tvPropisi.SelectedNode.IsExpanded)
             {
                 // Collapses the siblings before expanding the selected node, so only one branch at
-                // each level is open. This assumes the selected node has a parent.
-                foreach (TreeNode Node in tvPropisi.SelectedNode.Parent.Nodes)
+                // each level is open. A root's siblings are the tree's roots.
+                foreach (TreeNode Node in (tvPropisi.SelectedNode.Parent != null ? tvPropisi.SelectedNode.Parent.Nodes : tvPropisi.Nodes))
                 {
                     Node.Collapse();
                 }
@@ -661,7 +661,7 @@ public partial class frmBrowser : Form
 
         // The dialog is shown again whenever the insert fails with the generic OleDb error code,
         // which this code reports as an HTML document already being attached. Other OleDb errors
-        // fall through to break with Mbr_Drvo still 0.
+        // are thrown on.
         while (true)
         {
             if (f.ShowDialog() != DialogResult.OK)
@@ -686,6 +686,7 @@ public partial class frmBrowser : Form
                         MessageBox.Show("HTML dokument je već pridružen");
                         continue;
                     }
+                    throw;
                 }
             }
 
@@ -785,6 +786,7 @@ public partial class frmBrowser : Form
                         MessageBox.Show("HTML dokument je već pridružen");
                         continue;
                     }
+                    throw;
                 }
             }
 
@@ -1096,6 +1098,10 @@ public partial class frmBrowser : Form
 
     private void tvPropisi_KeyUp(object sender, KeyEventArgs e)
     {
+        // The keys, like the edit context menu, are the administrator's alone.
+        if (tvPropisi.ContextMenuStrip != cmContent)
+            return;
+
         if (e.KeyCode == Keys.F3)
             Propis_Add();
 

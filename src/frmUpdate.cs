@@ -61,7 +61,7 @@ public partial class frmUpdate : Form
         oDownload.ProgressChanged += new cFileDownload.ChangedEventHandler(oDownload_ProgressChanged);
         oDownload.DownloadCompleted += new cFileDownload.CompletedEventHandler(oDownload_DownloadCompleted);
 
-        oDownload.Download(ConfigurationManager.AppSettings["UpdateUrl"] + FolderName + "/Propisi.zip", DownloadFilename);
+        oDownload.Download(ConfigurationManager.AppSettings["UpdateUrl"] + FolderName + "/Propisi.zip", Folder);
     }
 
     private void oDownload_ProgressChanged(object sender, ProgressChangedEventArgs e)

@@ -37,7 +37,7 @@ namespace cls
         public void AddInput(string ParameterName, object Value, SqlDbType Type, int Size, bool EmptyString2Null)
         {
             SqlParameter P = new SqlParameter(ParameterName, Type, Size);
-            if (EmptyString2Null && Value.ToString() == string.Empty)
+            if (EmptyString2Null && Convert.ToString(Value) == string.Empty)
             {
                 P.Value = System.DBNull.Value;
             }
@@ -164,6 +164,7 @@ namespace cls
         {
             if (_SqlTransaction != null)
                 SqlTransaction.Commit();
+            _SqlTransaction = null;
             this.Close();
         }
 
@@ -171,6 +172,7 @@ namespace cls
         {
             if (_SqlTransaction != null)
                 SqlTransaction.Rollback();
+            _SqlTransaction = null;
             this.Close();
 
         }
@@ -380,6 +382,12 @@ namespace cls
                     SqlCommand.Transaction = _SqlTransaction;
                 return SqlCommand.ExecuteReader(CommandBehavior.CloseConnection);
             }
+            catch
+            {
+                if (_SqlTransaction == null)
+                    this.Close();
+                throw;
+            }
             finally
             {
                 SqlCommand.Parameters.Clear();
@@ -516,6 +524,7 @@ namespace cls
         {
             if (_OleDbTransaction != null)
                 OleDbTransaction.Commit();
+            _OleDbTransaction = null;
             this.Close();
         }
 
@@ -523,6 +532,7 @@ namespace cls
         {
             if (_OleDbTransaction != null)
                 OleDbTransaction.Rollback();
+            _OleDbTransaction = null;
             this.Close();
 
         }
@@ -796,6 +806,12 @@ namespace cls
                 if (_OleDbTransaction != null)
                     OleDbCommand.Transaction = _OleDbTransaction;
                 return OleDbCommand.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                if (_OleDbTransaction == null)
+                    this.Close();
+                throw;
             }
             finally
             {

@@ -77,7 +77,7 @@ namespace db
             cOleDbParameters P = new cOleDbParameters();
             try {
                 return DB.Sql_Select("Select * from Drvo WHERE Mbr_Drvo = " + Mbr_Drvo.ToString(), P).Rows[0];
-            } catch (Exception ex) {
+            } catch (IndexOutOfRangeException) {
                 return null;
             }
 
@@ -187,7 +187,7 @@ namespace db
             cOleDbParameters P = new cOleDbParameters();
             try {
                 return DB.Sql_Select("Select * from Rijec WHERE Rijec = '" + SqlText(Rijec) + "'", P).Rows[0];
-            } catch (Exception ex) {
+            } catch (IndexOutOfRangeException) {
                 return null;
             }
         }

@@ -130,13 +130,20 @@ public class AdminTests
             Ui.NewAppPath();
             Ui.Ids I = Ui.Seed();
             frmBrowser f = Ui.Browser(true);
-            Ui.Field<TreeView>(f, "tvPropisi").SelectedNode = Ui.Node(f, I.Pravilnik);
+            TreeView tv = Ui.Field<TreeView>(f, "tvPropisi");
+            tv.SelectedNode = Ui.Node(f, I.Pravilnik);
 
             Ui.Answer("MessageBoxForm", DialogResult.No);
             Key(f, Keys.F8);
             Assert.NotNull(Row(I.Pravilnik));
 
+            // Without the administrator's menu the key does nothing; the answer waits for the next.
+            tv.ContextMenuStrip = null;
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
+            Key(f, Keys.F8);
+            Assert.NotNull(Row(I.Pravilnik));
+
+            tv.ContextMenuStrip = Ui.Field<ContextMenuStrip>(f, "cmContent");
             Key(f, Keys.F8);
             Assert.Null(Row(I.Pravilnik));
             Assert.Equal(2, Ui.Node(f, I.Zakoni).Nodes.Count);

@@ -32,6 +32,10 @@ public class BrowseTests
 
             tv.SelectedNode = Ui.Node(f, I.Pravilnik);
             Assert.Equal("", Ui.Field<string>(f, "HtmlFilename"));
+
+            tv.Nodes[0].Collapse();
+            tv.SelectedNode = tv.Nodes[0];
+            Assert.True(tv.Nodes[0].IsExpanded);
         });
     }
 

@@ -15,6 +15,8 @@ public class LibraryTests
         string Text = "3#|#3#|#Prosinac – ažurirano";
         Assert.NotEqual(Text, cEncrypt.Encrypt64(Text));
         Assert.Equal(Text, cEncrypt.Decrypt64(cEncrypt.Encrypt64(Text)));
+        using (new cEncrypt()) { }
+        Assert.Equal(Text, cEncrypt.Decrypt64(cEncrypt.Encrypt64(Text)));
     }
 
     [Fact]
@@ -57,10 +59,12 @@ public class LibraryTests
         Assert.Equal("", cFun.FormatAvailability(""));
         Assert.Equal("<ul><li><b>Raspoloživo : </b>a</li><li>b</li></ul>", cFun.FormatAvailability("a" + n + "b"));
         Assert.Equal("<b>Ugovor</b> o <b>rad</b>u", cFun.Highlight("rad ugovor", "Ugovor o radu"));
+        Assert.Equal("čl. <b>(1)</b>", cFun.Highlight("(1)", "čl. (1)"));
 
         Assert.Equal("nn.hr", cFun.FixURL("HTTP://nn.hr", false));
         Assert.Equal("http://nn.hr", cFun.FixURL("nn.hr", true));
         Assert.Equal("http://http://", cFun.FixURL("http://", true));
+        Assert.Equal("https://nn.hr", cFun.FixURL("https://nn.hr", true));
 
         CultureInfo Culture = Thread.CurrentThread.CurrentCulture;
         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
@@ -75,9 +79,27 @@ public class LibraryTests
         P.AddInput("@Prazno", "", SqlDbType.NVarChar, 50, true);
         P.AddInput("@Ostavi", "", SqlDbType.NVarChar, 50, false);
         P.AddInput("@Tekst", "x", SqlDbType.NVarChar, 50, true);
+        P.AddInput("@Nista", null, SqlDbType.NVarChar, 50, true);
 
         Assert.Equal(DBNull.Value, P["@Prazno"].Value);
         Assert.Equal("", P["@Ostavi"].Value);
         Assert.Equal("x", P["@Tekst"].Value);
+        Assert.Equal(DBNull.Value, P["@Nista"].Value);
+    }
+
+    [Fact]
+    public void OleDbDatabaseAfterACommitRunsWithoutTheTransactionAndClosesAgain()
+    {
+        Ui.NewAppPath();
+        Ui.Seed();
+        using (cOleDbDatabase Db = new cOleDbDatabase())
+        {
+            Db.Transaction_Begin();
+            Db.Sql_Exec("DELETE FROM Drvo_Rijec");
+            Db.Transaction_Commit();
+
+            Assert.Equal(0, Db.Sql_Select("Select * from Drvo_Rijec").Rows.Count);
+            Assert.Equal(ConnectionState.Closed, Db.OleDbConnection.State);
+        }
     }
 }

@@ -107,7 +107,7 @@ public class UpdateTests
     [Fact]
     public void ACancelledDownloadLeavesNoPartialFile()
     {
-        // A slow server: the size first, then a kilobyte every 100 ms.
+        // A slow server that gives no size: a kilobyte every 100 ms.
         HttpListener Slow = new HttpListener();
         Slow.Prefixes.Add("http://127.0.0.1:8733/");
         Slow.Start();
@@ -118,7 +118,6 @@ public class UpdateTests
                 try
                 {
                     HttpListenerContext c = Slow.GetContext();
-                    c.Response.ContentLength64 = 1000000;
                     for (int t = 0; t < 1000; t++)
                     {
                         c.Response.OutputStream.Write(new byte[1000], 0, 1000);
@@ -132,13 +131,15 @@ public class UpdateTests
 
         try
         {
-            string File = Path.Combine(Ui.NewAppPath(), "Propisi.zip");
+            string Folder = Ui.NewAppPath();
+            string File = Path.Combine(Folder, "Propisi.zip");
             cFileDownload oDownload = new cFileDownload();
             RunWorkerCompletedEventArgs Done = null;
+            // Only the progress is subscribed; the end is read from the worker itself.
             oDownload.ProgressChanged += (s, e) => { if (System.IO.File.Exists(File)) oDownload.Stop(); };
-            oDownload.DownloadCompleted += (s, e) => Done = e;
+            oDownload.oBW.RunWorkerCompleted += (s, e) => Done = e;
 
-            oDownload.Download("http://127.0.0.1:8733/Propisi.zip", File);
+            oDownload.Download("http://127.0.0.1:8733/Propisi.zip", Folder);
 
             for (int t = 0; t < 100 && Done == null; t++)
                 Thread.Sleep(100);
