@@ -156,13 +156,13 @@ partial class frmBrowser
         this.tvPropisi.ShowRootLines = false;
         this.tvPropisi.Size = new System.Drawing.Size(286, 619);
         this.tvPropisi.TabIndex = 1;
-        this.tvPropisi.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeView1_ItemDrag);
-        this.tvPropisi.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
-        this.tvPropisi.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeView1_DragDrop);
-        this.tvPropisi.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeView1_DragEnter);
-        this.tvPropisi.DragOver += new System.Windows.Forms.DragEventHandler(this.treeView1_DragOver);
+        this.tvPropisi.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.tvPropisi_ItemDrag);
+        this.tvPropisi.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvPropisi_AfterSelect);
+        this.tvPropisi.DragDrop += new System.Windows.Forms.DragEventHandler(this.tvPropisi_DragDrop);
+        this.tvPropisi.DragEnter += new System.Windows.Forms.DragEventHandler(this.tvPropisi_DragEnter);
+        this.tvPropisi.DragOver += new System.Windows.Forms.DragEventHandler(this.tvPropisi_DragOver);
         this.tvPropisi.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tvPropisi_KeyUp);
-        this.tvPropisi.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeView1_MouseUp);
+        this.tvPropisi.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tvPropisi_MouseUp);
         // 
         // imageListTreeView
         // 
@@ -305,7 +305,7 @@ partial class frmBrowser
         this.txtRijec.Name = "txtRijec";
         this.txtRijec.Size = new System.Drawing.Size(277, 21);
         this.txtRijec.TabIndex = 2;
-        this.txtRijec.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
+        this.txtRijec.TextChanged += new System.EventHandler(this.txtRijec_TextChanged);
         // 
         // label1
         // 

@@ -367,7 +367,7 @@ public partial class frmBrowser : Form
     }
 
 
-    private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+    private void tvPropisi_AfterSelect(object sender, TreeViewEventArgs e)
     {
         if (RefreshRijeciGLobal)
             Data_Load(tvPropisi.SelectedNode.Tag.ToString(), true);
@@ -430,7 +430,7 @@ public partial class frmBrowser : Form
 
     #endregion
 
-    private void textBox2_TextChanged(object sender, EventArgs e)
+    private void txtRijec_TextChanged(object sender, EventArgs e)
     {
         Data_LoadRijecSerach(txtRijec.Text);
     }
@@ -887,7 +887,7 @@ public partial class frmBrowser : Form
 
     #region Move
 
-    private void treeView1_MouseUp(object sender, MouseEventArgs e)
+    private void tvPropisi_MouseUp(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Right)
         {
@@ -904,13 +904,13 @@ public partial class frmBrowser : Form
     }
 
     // Called when we start dragging a node:
-    public void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
+    public void tvPropisi_ItemDrag(object sender, ItemDragEventArgs e)
     {
         tvPropisi.FindForm().DoDragDrop(e.Item, DragDropEffects.Move);
     }
 
     // Called when a dragged node enters the control:
-    public void treeView1_DragEnter(object sender, DragEventArgs e)
+    public void tvPropisi_DragEnter(object sender, DragEventArgs e)
     {
         if (e.Data.GetDataPresent("System.Windows.Forms.TreeNode", true))
         {
@@ -923,7 +923,7 @@ public partial class frmBrowser : Form
     }
 
     // Called when a node is dragged over the control:
-    public void treeView1_DragOver(object sender, DragEventArgs e)
+    public void tvPropisi_DragOver(object sender, DragEventArgs e)
     {
         // Process if it contains a TreeNode:
         if (!e.Data.GetDataPresent("System.Windows.Forms.TreeNode", true))
@@ -961,7 +961,7 @@ public partial class frmBrowser : Form
 
     // If user has dropped node somewhere, get a reference to the
     // node being dragged and move it to new location:
-    public void treeView1_DragDrop(object sender, DragEventArgs e)
+    public void tvPropisi_DragDrop(object sender, DragEventArgs e)
     {
         // Process if it contains a TreeNode:
         if (!e.Data.GetDataPresent("System.Windows.Forms.TreeNode", true))

@@ -187,7 +187,7 @@ public class AdminTests
             tv.SelectedNode = Ui.Node(f, I.Pdv);
 
             Ui.Answer("MessageBoxForm", DialogResult.Yes);
-            f.treeView1_DragDrop(tv, new DragEventArgs(new DataObject(Dragged), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            f.tvPropisi_DragDrop(tv, new DragEventArgs(new DataObject(Dragged), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
 
             Assert.Same(Ui.Node(f, I.Pdv), Dragged.Parent);
             Assert.Equal(I.Pdv, Row(I.Pravilnik)["Mbr_DrvoParent"]);
