@@ -28,7 +28,7 @@ public partial class frmBrowser : Form
     Point oPoint;
     int oDistance;
 
-    bool RefreshRijeciGLobal = true;
+    bool RefreshRijeciGlobal = true;
 
 
 
@@ -103,23 +103,19 @@ public partial class frmBrowser : Form
     {
         if (cVar.ShowUpdate != "0")
         {
-            Propisi ini = new Propisi();
-            cRequest.SetProxy(ini);
+            Propisi Service = new Propisi();
+            cRequest.SetProxy(Service);
 
-            String Result = "";
-            
-
-            DelegateClass oDelegateClass = ini.UpdateCheck;
+            UpdateCheckDelegate oUpdateCheck = Service.UpdateCheck;
 
             AsyncCallback UpdateCheckCallback = new AsyncCallback(Data_CheckForUpdate_Finished);
 
-            // Result is passed only as the async state object and is never read back; the reply is
-            // taken in the callback through EndInvoke.
-            IAsyncResult Return = oDelegateClass.BeginInvoke(cVar.ActivationKey, UpdateCheckCallback, Result);
+            // The reply is taken in the callback through EndInvoke.
+            oUpdateCheck.BeginInvoke(cVar.ActivationKey, UpdateCheckCallback, null);
         }
     }
 
-    public delegate String DelegateClass(String ActivationCode);
+    public delegate String UpdateCheckDelegate(String ActivationCode);
 
     /// <summary>
     /// Runs on a thread-pool thread, so every status-strip change goes through Invoke. Any failure,
@@ -133,13 +129,13 @@ public partial class frmBrowser : Form
             System.Runtime.Remoting.Messaging.AsyncResult oAsyncResult =
                               (System.Runtime.Remoting.Messaging.AsyncResult)Result;
 
-            DelegateClass oDelegateClass =
-                        (DelegateClass)oAsyncResult.AsyncDelegate;
+            UpdateCheckDelegate oUpdateCheck =
+                        (UpdateCheckDelegate)oAsyncResult.AsyncDelegate;
 
             // The service reply is base64-encrypted text split by Delimiter3 into three parts:
             // content version number, folder name and version name. A reply with fewer parts
             // throws and ends up in the empty catch, so the status bar stays unchanged.
-            string Version = cEncrypt.Decrypt64(oDelegateClass.EndInvoke(Result));
+            string Version = cEncrypt.Decrypt64(oUpdateCheck.EndInvoke(Result));
 
             int VersionNew = Convert.ToInt32(Version.Split(cVar.Delimiter3, StringSplitOptions.None)[0]);
 
@@ -214,7 +210,7 @@ public partial class frmBrowser : Form
             dtRijecDistinct = oRijec.Select_DistinctRijec();
         }
 
-        Data_LoadRijecSerach("");
+        Data_LoadRijecSearch("");
 
 
     }
@@ -240,7 +236,7 @@ public partial class frmBrowser : Form
         return sb.ToString();
     }
 
-    private void Data_LoadRijecSerach(String Rijec)
+    private void Data_LoadRijecSearch(String Rijec)
     {
         if (tvPropisi.SelectedNode == null) return;
 
@@ -369,7 +365,7 @@ public partial class frmBrowser : Form
 
     private void tvPropisi_AfterSelect(object sender, TreeViewEventArgs e)
     {
-        if (RefreshRijeciGLobal)
+        if (RefreshRijeciGlobal)
             Data_Load(tvPropisi.SelectedNode.Tag.ToString(), true);
     }
 
@@ -406,7 +402,7 @@ public partial class frmBrowser : Form
         if (RefreshRijeci)
         {
 
-            Data_LoadRijecSerach(txtRijec.Text);
+            Data_LoadRijecSearch(txtRijec.Text);
         }
 
         // expand
@@ -432,7 +428,7 @@ public partial class frmBrowser : Form
 
     private void txtRijec_TextChanged(object sender, EventArgs e)
     {
-        Data_LoadRijecSerach(txtRijec.Text);
+        Data_LoadRijecSearch(txtRijec.Text);
     }
 
     private void btnNatrag_Click(object sender, EventArgs e)
@@ -553,13 +549,13 @@ public partial class frmBrowser : Form
             // While the selection is changed in code, AfterSelect must not run Data_Load, which
             // would rebuild the keyword list and lose the row the user just double-clicked. The
             // flag is turned back on afterwards.
-            RefreshRijeciGLobal = false;
+            RefreshRijeciGlobal = false;
 
             FindInTreeView(tvPropisi.Nodes, Mbr_Drvo.ToString());
 
             Data_Load(Mbr_Drvo.ToString(), false);
 
-            RefreshRijeciGLobal = true;
+            RefreshRijeciGlobal = true;
         }
     }
 
@@ -1116,7 +1112,7 @@ public partial class frmBrowser : Form
 
     private void cbFilter_CheckedChanged(object sender, EventArgs e)
     {
-        Data_LoadRijecSerach(txtRijec.Text);
+        Data_LoadRijecSearch(txtRijec.Text);
     }
 
     private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

@@ -25,11 +25,11 @@ public partial class frmUpdate : Form
     {
         try
         {
-            Propisi ini = new Propisi();
-            cRequest.SetProxy(ini);
+            Propisi Service = new Propisi();
+            cRequest.SetProxy(Service);
 
             // Version number, folder name and version name, as in frmBrowser.Data_CheckForUpdate_Finished.
-            string[] Version = cEncrypt.Decrypt64(ini.UpdateCheck(cVar.ActivationKey)).Split(cVar.Delimiter3, StringSplitOptions.None);
+            string[] Version = cEncrypt.Decrypt64(Service.UpdateCheck(cVar.ActivationKey)).Split(cVar.Delimiter3, StringSplitOptions.None);
 
             VersionNew = Convert.ToInt32(Version[0]);
             FolderName = Version[1];
