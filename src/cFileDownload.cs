@@ -5,36 +5,20 @@ using System.ComponentModel;
 using System.IO;
 internal class cFileDownload
 {
-	public System.ComponentModel.BackgroundWorker oBW;
+	public BackgroundWorker oBW;
 	private string URL;
-	private string DownloadFilename;
+	private string DownloadFolder;
 	private string Filename;
 	public delegate void CompletedEventHandler(object sender, RunWorkerCompletedEventArgs e);
-	private event CompletedEventHandler CompletedEvent;
-	public event CompletedEventHandler DownloadCompleted {
-		add {
-			CompletedEvent = (CompletedEventHandler)Delegate.Combine(CompletedEvent, value);
-		}
-		remove {
-			CompletedEvent = (CompletedEventHandler)Delegate.Remove(CompletedEvent, value);
-		}
-	}
+	public event CompletedEventHandler DownloadCompleted;
 
 	public delegate void ChangedEventHandler(object sender, ProgressChangedEventArgs e);
-	private event ChangedEventHandler ChangedEvent;
-	public event ChangedEventHandler ProgressChanged {
-		add {
-			ChangedEvent = (ChangedEventHandler)Delegate.Combine(ChangedEvent, value);
-		}
-		remove {
-			ChangedEvent = (ChangedEventHandler)Delegate.Remove(ChangedEvent, value);
-		}
-	}
+	public event ChangedEventHandler ProgressChanged;
 
 
 	public cFileDownload()
 	{
-		oBW = new System.ComponentModel.BackgroundWorker();
+		oBW = new BackgroundWorker();
 		oBW.WorkerReportsProgress = true;
 		oBW.WorkerSupportsCancellation = true;
 		oBW.DoWork += new DoWorkEventHandler(oBW_DoWork);
@@ -45,24 +29,23 @@ internal class cFileDownload
 
 	void oBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 	{
-		if (CompletedEvent != null)
-			CompletedEvent(this, e);
+		if (DownloadCompleted != null)
+			DownloadCompleted(this, e);
 	}
 
 	void oBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
 	{
-		if (ChangedEvent != null)
-			ChangedEvent(this, e);
+		if (ProgressChanged != null)
+			ProgressChanged(this, e);
 	}
 
 	private void oBW_DoWork(object sender, DoWorkEventArgs e)
 	{
-		var url = URL;
-		var lastindex = url.LastIndexOf('/');
-		var strFilename = url.Substring(lastindex + 1, url.Length - lastindex - 1);
-		var DownloadFullFilename = DownloadFilename + "\\" + strFilename;
+		var lastindex = URL.LastIndexOf('/');
+		var strFilename = URL.Substring(lastindex + 1, URL.Length - lastindex - 1);
+		var DownloadFullFilename = DownloadFolder + "\\" + strFilename;
 		Filename = strFilename;
-		Uri u = new Uri(url);
+		Uri u = new Uri(URL);
 		HttpWebRequest fileRequest = (HttpWebRequest)WebRequest.Create(u);
 		cRequest.SetProxy(fileRequest);
 
@@ -73,7 +56,7 @@ internal class cFileDownload
 		long downloaded = 0;
 		using (WebClient wc = new WebClient()) {
 			cRequest.SetProxy(wc);
-			using (Stream stream = wc.OpenRead(new Uri(url))) {
+			using (Stream stream = wc.OpenRead(new Uri(URL))) {
 				using (Stream fstream = new FileStream(DownloadFullFilename, FileMode.Create, FileAccess.Write, FileShare.None)) {
 					var chunkSize=0;
 					var buffer = new byte[8192];
@@ -83,12 +66,7 @@ internal class cFileDownload
 
 						downloaded += chunkSize;
 
-						double i=downloaded;
-						double j = contentLength;
-						var x=i/j;
-						var y=(int)(x*100);
-
-						oBW.ReportProgress(y);
+						oBW.ReportProgress((int)((double)downloaded / contentLength * 100));
 
 						if (oBW.CancellationPending) {
 							fstream.Close();
@@ -109,10 +87,10 @@ internal class cFileDownload
 		}
 	}
 
-	public void Download(string URL, string DownloadFilename)
+	public void Download(string URL, string DownloadFolder)
 	{
 		this.URL = URL;
-		this.DownloadFilename = DownloadFilename;
+		this.DownloadFolder = DownloadFolder;
 		oBW.RunWorkerAsync();
 	}
 
