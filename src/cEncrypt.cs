@@ -42,8 +42,7 @@ public class cEncrypt : IDisposable
         byte[] result = new byte[ms.Length];
         ms.Read(result, 0, (int)ms.Length);
         cs.Close();
-        UTF8Encoding toStr = new UTF8Encoding();
-        return toStr.GetString(result);
+        return ByteConverter.GetString(result);
     }
 
     public static string Decrypt64(string Str)

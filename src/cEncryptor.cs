@@ -47,8 +47,8 @@ internal class cEncryptor
 		cryptStream.Write(input, 0, input.Length);
 		cryptStream.FlushFinalBlock();
 		memStream.Position = 0;
-		var result = new byte[Convert.ToInt32(memStream.Length - 1) + 1];
-		memStream.Read(result, 0, Convert.ToInt32(result.Length));
+		var result = new byte[memStream.Length];
+		memStream.Read(result, 0, result.Length);
 		memStream.Close();
 		cryptStream.Close();
 		return result;

@@ -61,7 +61,7 @@ public class cFun
         if (Value == string.Empty)
             return null;
         else
-            return new DateTime?(Convert.ToDateTime(Value));
+            return Convert.ToDateTime(Value);
     }
 
     public static int? String2NullableInt(string Str)
@@ -69,7 +69,7 @@ public class cFun
         if (Str == string.Empty)
             return null;
         else
-            return new int?(Convert.ToInt32(Str));
+            return Convert.ToInt32(Str);
     }
     /// <summary>
     /// Test if the call parameter is an numeric value. true-if it's a numer or 
@@ -106,7 +106,7 @@ public class cFun
         if (Str == string.Empty)
             return null;
         else
-            return new double?(Convert.ToDouble(Str));
+            return Convert.ToDouble(Str);
     }
 
     public static object Null2EmptyString(object obj)
@@ -137,7 +137,7 @@ public class cFun
         if (Str == string.Empty)
             return null;
         else
-            return new DateTime?(Convert.ToDateTime(Str));
+            return Convert.ToDateTime(Str);
     }
 
     public static string NullToString(object value)

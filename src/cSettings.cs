@@ -40,8 +40,7 @@ public class cSettings
                 reader.Close();
                 fileStream.Close();
 
-                StringReader theReader = null;
-                theReader = new StringReader(strXML);
+                StringReader theReader = new StringReader(strXML);
                 DSoptions.ReadXml(theReader);
             }
             catch (Exception)

@@ -93,7 +93,7 @@ public partial class frmBrowser : Form
         // The connection string is set after the registration check, so the data loads in Load
         // come later.
         cOleDbDatabase.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="
-                          + cVar.AppPath + @"\Data\BelrirexLaw;Persist Security Info=True;Jet OLEDB:Database Password=""<database-password>"""; ;
+                          + cVar.AppPath + @"\Data\BelrirexLaw;Persist Security Info=True;Jet OLEDB:Database Password=""<database-password>""";
 
     }
 
@@ -375,7 +375,7 @@ public partial class frmBrowser : Form
         if (Mbr_Drvo != String.Empty)
         {
 
-            DataRow[] Rows = dtTree.Select("Mbr_Drvo = " + Mbr_Drvo.ToString());
+            DataRow[] Rows = dtTree.Select("Mbr_Drvo = " + Mbr_Drvo);
 
             if (Rows.Length > 0)
             {
@@ -502,7 +502,7 @@ public partial class frmBrowser : Form
         if (tvPropisi.SelectedNode != null && tvPropisi.SelectedNode.NextNode != null)
             tvPropisi.SelectedNode = tvPropisi.SelectedNode.NextNode;
 
-        tvPropisi.Focus(); ;
+        tvPropisi.Focus();
     }
 
     private void gvRijeci_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -570,9 +570,6 @@ public partial class frmBrowser : Form
             if (tn.Tag.ToString() == Mbr_Drvo)
             {
                 tn.TreeView.SelectedNode = tn;
-            }
-            else
-            {
             }
 
             FindInTreeView(tn.Nodes, Mbr_Drvo);
@@ -928,7 +925,7 @@ public partial class frmBrowser : Form
         TreeView treeView1 = (TreeView)sender;
 
         // Retrieve the node at the drop location:
-        Point targetPoint = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));
+        Point targetPoint = treeView1.PointToClient(new Point(e.X, e.Y));
         TreeNode targetNode = treeView1.GetNodeAt(targetPoint);
 
         // Confirm that the node at the drop location is not 

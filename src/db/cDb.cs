@@ -11,12 +11,12 @@ public class cDbGeneric: IDisposable
     }
     public cOleDbDatabase DB {
         get {
-            if ((_DB == null))
+            if (_DB == null)
                 _DB = new cOleDbDatabase();
             return _DB;
         }
         set {
-            if ((_DB == value))
+            if (_DB == value)
                 return;
             _DB = value;
         }
@@ -40,7 +40,6 @@ public class cDbGeneric: IDisposable
     #region " IDisposable Support "
     private bool _disposedValue = false;
 
-    // This code added by Visual Basic to correctly implement the disposable pattern.
     private void Dispose(bool disposing)
     {
         if (!_disposedValue) {
@@ -53,7 +52,7 @@ public class cDbGeneric: IDisposable
     }
     public void Dispose()
     {
-        // Do not change this code.  Put cleanup code in Dispose(ByVal disposing As Boolean) above.
+        // Do not change this code.  Put cleanup code in Dispose(bool disposing) above.
         Dispose(true);
         GC.SuppressFinalize(this);
     }
@@ -86,8 +85,7 @@ namespace db
         public int Select_Max(int Mbr_DrvoParent)
         {
             cOleDbParameters P = new cOleDbParameters();
-            object R = 1;
-            R = DB.Sql_ExecScalar("Select MAX(Order_Id)+1 FROM Drvo WHERE Mbr_DrvoParent = " + Mbr_DrvoParent.ToString(), P);
+            object R = DB.Sql_ExecScalar("Select MAX(Order_Id)+1 FROM Drvo WHERE Mbr_DrvoParent = " + Mbr_DrvoParent.ToString(), P);
             if (R.Equals(DBNull.Value))
                 R = 1;
             return (int)R;
@@ -203,7 +201,7 @@ namespace db
             cOleDbParameters P = new cOleDbParameters();
 
             DataRow R = Select(Rijec);
-            if ((R != null))
+            if (R != null)
                 return (int)R["Mbr_Rijec"];
             else
                return Convert.ToInt32(DB.Sql_Insert("INSERT INTO Rijec (Rijec) VALUES ('" + SqlText(Rijec) + "')", P));
