@@ -17,8 +17,8 @@ public class cEmail
 		 var mail = new System.Net.Mail.MailMessage(MailFrom, MailTo, Subject, Body);
         mail.IsBodyHtml = true;
 
-        var smpt = new System.Net.Mail.SmtpClient();
-        smpt.Send(mail);
+        var smtp = new System.Net.Mail.SmtpClient();
+        smtp.Send(mail);
     }
 	
 	public static void SendEmail(MailMessage email)
@@ -26,22 +26,22 @@ public class cEmail
         email.From = new MailAddress("admin@mailhost.example");
         email.IsBodyHtml = true;
 
-        SmtpClient smpt = new SmtpClient();
-        smpt.Send(email);
+        SmtpClient smtp = new SmtpClient();
+        smtp.Send(email);
     }
 
-    public static void SendEmail(string MailFrom, string MailFromDisplayName, string ReplayTo, string MailTo, string MailToDisplayName, string Subject, string Body)
+    public static void SendEmail(string MailFrom, string MailFromDisplayName, string ReplyTo, string MailTo, string MailToDisplayName, string Subject, string Body)
     {
         System.Net.Mail.MailMessage mail = new System.Net.Mail.MailMessage();
         mail.IsBodyHtml = false;
 
         mail.From = new MailAddress("admin@mailhost.example", MailFromDisplayName);
-        mail.ReplyTo = new MailAddress(ReplayTo, MailFromDisplayName);
+        mail.ReplyTo = new MailAddress(ReplyTo, MailFromDisplayName);
         mail.To.Add(new MailAddress(MailTo, MailToDisplayName));
         mail.Subject = Subject;
         mail.Body = Body;
 
-        var smpt = new System.Net.Mail.SmtpClient();
-        smpt.Send(mail);
+        var smtp = new System.Net.Mail.SmtpClient();
+        smtp.Send(mail);
     }
 }
